@@ -1,0 +1,3 @@
+namespace Dalvitix.KktMonitor.Core;
+
+public enum KktManufacturer { Atol, Poscenter }
