@@ -9,7 +9,7 @@ namespace Dalvitix.KktMonitor.AdapterHost;
 internal static class Program
 {
     [STAThread]
-    private static async Task<int> Main()
+    private static int Main()
     {
         Console.InputEncoding = Encoding.UTF8;
         // UTF8Encoding(false) writes no byte-order mark, so the first byte on standard output is
@@ -22,7 +22,7 @@ internal static class Program
 
         try
         {
-            var input = await Console.In.ReadToEndAsync();
+            var input = Console.In.ReadToEnd();
             request = JsonSerializer.Deserialize<AdapterRequest>(input, JsonProtocol.Options)
                       ?? throw new InvalidDataException("Получен пустой запрос адаптера.");
 
@@ -45,7 +45,7 @@ internal static class Program
                 _ => throw new ArgumentOutOfRangeException()
             };
 
-            await Console.Out.WriteAsync(JsonSerializer.Serialize(response, JsonProtocol.Options));
+            Console.Out.Write(JsonSerializer.Serialize(response, JsonProtocol.Options));
             return 0;
         }
         catch (Exception exception)
@@ -61,7 +61,7 @@ internal static class Program
                 Message = exception.Message
             };
 
-            await Console.Out.WriteAsync(JsonSerializer.Serialize(
+            Console.Out.Write(JsonSerializer.Serialize(
                 new AdapterResponse { Result = errorResult },
                 JsonProtocol.Options));
             // Exit code 2 marks a driver error; the JSON result is written to standard output in
